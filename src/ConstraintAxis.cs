@@ -1,0 +1,9 @@
+/// <summary>
+/// Axis choices for constraining movement to a single axis.
+/// </summary>
+[System.Serializable]
+public enum ConstraintAxis {
+	X,
+	Y,
+	Z
+}
