@@ -3,7 +3,7 @@ using UnityEngine;
 public class cart_script : MonoBehaviour
 {
     public int counter;
-    public int extra_speed;
+    public float extra_speed;
     public void Start()
     {
         // Resolution setup runs first, then the layout update, then the first barrier batch.
@@ -102,12 +102,12 @@ public class cart_script : MonoBehaviour
                 }
             }
             this.counter++;
-            // This uses integer division. At extra_speed 0 a new batch comes every 26 steps, and
-            // at 4 every 6 steps.
+            // extra_speed rises by 0.5 with each batch. At extra_speed 0 a new batch comes every 26
+            // steps, and at 4 every 6 steps.
             if (this.counter>25/(1+extra_speed))
             {
                 this.counter = 0;
-                extra_speed = (int)(extra_speed+0.5f);
+                extra_speed = extra_speed+0.5f;
                 game_class.gen_barrier();
             }
             game_class.power_deduct();

@@ -79,8 +79,8 @@ public static class game_class {
 	}
 	
 	/// <summary>
-	/// Starts a new run. It parks barriers 1 to 6 at the top in random lanes, refills the battery
-	/// and empties the item slot (0).
+	/// Starts a new run. It parks barriers 1 to 6 at the top in random lanes, refills the battery,
+	/// empties the item slot (0) and puts the cart's speed back to the start.
 	/// </summary>
 	public static void reset_var(){
 		for (var barrier_serial = 1; barrier_serial <= 6; barrier_serial++){
@@ -95,6 +95,7 @@ public static class game_class {
 		user_distance = 0;
 		user_power = 180;
 		user_item = 0;
+		GameObject.Find("cart").GetComponent<cart_script>().extra_speed = 0;
 		barrier_texture = GameObject.Find("item").GetComponent<GUITexture>();
 		barrier_texture.texture = (Texture)Resources.Load("item_" + user_item);
 		GUITexture display_power = GameObject.Find("display_battery").GetComponent<GUITexture>();

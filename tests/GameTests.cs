@@ -61,6 +61,9 @@ public class GameTests
         Assert.False(game_class.game_stop);
         Assert.Equal(180, game_class.user_power);
         Assert.Equal(0, game_class.user_distance);
+        Texture("track").pixelInset = new Rect(0, 0, 420, 1000);
+        scene.Handle("1");
+        Assert.Equal(-1, Texture("track").pixelInset.y);
 
         game_class.user_power = 100;
         game_class.user_item = 2;
@@ -84,7 +87,14 @@ public class GameTests
         scene.Handle("1");
         Assert.Single(game_class.barrier_bool, true);
         Assert.Equal(720, Texture("barrier_" + (game_class.barrier_no - 1)).pixelInset.y);
-        scene.Handle("54");
+        // Each batch adds 0.5 to the speed: the track scrolls 1.5 a step and the next batch comes
+        // 17 steps later.
+        scene.Handle("16");
+        Assert.Single(game_class.barrier_bool, true);
+        Assert.Equal(-50, Texture("track").pixelInset.y);
+        scene.Handle("1");
+        Assert.Equal(2, Array.FindAll(game_class.barrier_bool, b => b).Length);
+        scene.Handle("14");
         Assert.Equal(-80, Texture("track").pixelInset.y);
         scene.Handle("1");
         Assert.Equal(0, Texture("track").pixelInset.y);
@@ -92,7 +102,7 @@ public class GameTests
         game_class.user_power = 1;
         var screen = scene.Handle("2");
         Assert.True(game_class.game_stop);
-        Assert.Equal(82, game_class.user_distance);
+        Assert.Equal(59, game_class.user_distance);
         Assert.Equal("button_restart", Texture("item").texture.name);
         Assert.Equal(screen, scene.Handle("30"));
     }
