@@ -55,7 +55,6 @@ public class cart_script : MonoBehaviour
                         barrierObj.pixelInset = new Rect(barrierObj.pixelInset.x,barrierObj.pixelInset.y-8-extra_speed,100,100);
                     }
                     GUITexture cartObj;
-                    cartObj = null;
                     cartObj = (GUITexture)GameObject.Find("cart").GetComponent(typeof(GUITexture));
                     // A hit needs y strictly between 30+res_y and 130+res_y and exactly the cart's
                     // x.
