@@ -66,16 +66,16 @@ public static class game_class {
 		// Distance counts one unit per battery tick, so it is floored to thousands for "km". For
 		// example, 2500 gives "2km".
 		var description_02 = "I've driven " + Mathf.Floor(user_distance / 1000).ToString() + "km in UPG Adventure.";
-		var regis = "https://www.facebook.com/dialog/feed?_path=feed&app_id=" + app_id + "&link=" + link + "&picture=" + picture + "&name=" + name + "&caption=" + description_01 + "&description=" + description_02 + "&redirect_uri=https%3A%2F%2Fwww.facebook.com";
-         Application.OpenURL(regis);
+		var url = "https://www.facebook.com/dialog/feed?_path=feed&app_id=" + app_id + "&link=" + link + "&picture=" + picture + "&name=" + name + "&caption=" + description_01 + "&description=" + description_02 + "&redirect_uri=https%3A%2F%2Fwww.facebook.com";
+         Application.OpenURL(url);
 	}
 	
 	public static void share_twitter(){
 		var description_02 = "I've driven " + Mathf.Floor(user_distance / 1000).ToString() + "km in Ginga UPG Adventure.";
 		// The text is appended unencoded. Spaces and other special characters are left for the
 		// browser or the service to interpret.
-		var regis ="http://www.twitter.com/share?url=https://play.google.com/store/apps/details?id=com.Obrefen.UPG&text=" + description_02;
-		Application.OpenURL(regis);
+		var url ="http://www.twitter.com/share?url=https://play.google.com/store/apps/details?id=com.Obrefen.UPG&text=" + description_02;
+		Application.OpenURL(url);
 	}
 	
 	/// <summary>
